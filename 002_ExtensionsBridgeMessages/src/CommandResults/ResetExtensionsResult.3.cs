@@ -1,0 +1,14 @@
+using MessageBus;
+
+namespace ExtensionsBridge.Messages.CommandResults;
+
+public class ResetExtensionsResult : Message
+{
+    /// <summary>
+    /// Omitting the argument yields a success result; pass true to report failure.
+    /// </summary>
+    public ResetExtensionsResult(bool isFailure = false)
+    {
+        IsFailure = isFailure;
+    }
+}

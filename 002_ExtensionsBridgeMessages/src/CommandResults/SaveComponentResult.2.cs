@@ -1,0 +1,17 @@
+using MessageBus;
+
+namespace ExtensionsBridge.Messages.CommandResults;
+
+public class SaveComponentResult : Message
+{
+    public bool IsFailure { get; }
+
+    /// <summary>
+    /// Private so the factory methods are the only way to build a result.
+    /// </summary>
+    private SaveComponentResult(bool isFailure = false) => IsFailure = isFailure;
+
+    public static SaveComponentResult AsFailure() => new(true);
+
+    public static SaveComponentResult AsSuccess() => new(false);
+}
