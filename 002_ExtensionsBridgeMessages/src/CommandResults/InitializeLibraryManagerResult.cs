@@ -2,11 +2,18 @@
  * Result of library manager initialization, reporting one CommandResultStatus set at construction.
  */
 using MessageBus;
-using ExtensionsBridge.Messages.CommandResults;
 
 namespace ExtensionsBridge.Messages.CommandResults;
 
-public sealed class InitializeLibraryManagerResult(CommandResultStatus status) : Message
+/// <summary>
+/// Reports a three-way status rather than the boolean flag used by the other results.
+/// </summary>
+public sealed class InitializeLibraryManagerResult : Message
 {
-    public CommandResultStatus Status { get; } = status;
+    public CommandResultStatus Status { get; }
+
+    public InitializeLibraryManagerResult(CommandResultStatus status)
+    {
+        Status = status;
+    }
 }

@@ -13,6 +13,9 @@ public class RenameComponentResult : Message
     public required Guid ComponentUId { get; init; }
     public required ImmutableArray<string> FilePaths { get; init; }
 
+    /// <summary>
+    /// FilePaths is the list produced by the rename.
+    /// </summary>
     public static RenameComponentResult AsSuccess(Guid componentUId, ImmutableArray<string> filePaths) => new()
     {
         IsFailure = false,
@@ -21,8 +24,8 @@ public class RenameComponentResult : Message
     };
 
     /// <summary>
-    /// Failure fills the required properties with empty values, so readers must check IsFailure
-    /// before using them.
+    /// Failure carries Guid.Empty and an empty list, so readers should check IsFailure before using
+    /// either.
     /// </summary>
     public static RenameComponentResult AsFailure() => new()
     {

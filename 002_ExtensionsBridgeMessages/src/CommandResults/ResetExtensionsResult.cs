@@ -2,11 +2,16 @@
  * Result of an extensions reset. Omitting the argument means success.
  */
 using MessageBus;
-using ExtensionsBridge.Messages.CommandResults;
 
 namespace ExtensionsBridge.Messages.CommandResults;
 
-public class ResetExtensionsResult(bool isFailure = false) : Message
+public class ResetExtensionsResult : Message
 {
-    public bool IsFailure { get; } = isFailure;
+    public bool IsFailure { get; }
+
+    /// <summary>
+    /// Omitting the argument means success.
+    /// Pass true to report failure.
+    /// </summary>
+    public ResetExtensionsResult(bool isFailure = false) => IsFailure = isFailure;
 }

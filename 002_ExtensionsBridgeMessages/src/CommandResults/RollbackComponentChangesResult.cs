@@ -8,13 +8,14 @@ namespace ExtensionsBridge.Messages.CommandResults;
 
 public class RollbackComponentChangesResult : Message
 {
-    private RollbackComponentChangesResult(bool isFailure = false)
-    {
-        IsFailure = isFailure;
-    }
-
     public bool IsFailure { get; }
 
-    public static RollbackComponentChangesResult AsSuccess() => new RollbackComponentChangesResult();
-    public static RollbackComponentChangesResult AsFailure() => new RollbackComponentChangesResult(isFailure: true);
+    /// <summary>
+    /// Private so instances come only from AsFailure or AsSuccess.
+    /// </summary>
+    private RollbackComponentChangesResult(bool isFailure = false) => IsFailure = isFailure;
+
+    public static RollbackComponentChangesResult AsFailure() => new(true);
+
+    public static RollbackComponentChangesResult AsSuccess() => new(false);
 }

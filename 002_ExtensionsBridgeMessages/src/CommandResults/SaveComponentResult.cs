@@ -4,19 +4,18 @@
  */
 using MessageBus;
 
-using ExtensionsBridge.Messages.CommandResults;
-
 namespace ExtensionsBridge.Messages.CommandResults;
 
 public class SaveComponentResult : Message
 {
-    private SaveComponentResult(bool isFailure = false)
-    {
-        IsFailure = isFailure;
-    }
-
     public bool IsFailure { get; }
 
-    public static SaveComponentResult AsSuccess() => new SaveComponentResult();
-    public static SaveComponentResult AsFailure() => new SaveComponentResult(isFailure: true);
+    /// <summary>
+    /// Private so the factory methods are the only way to build a result.
+    /// </summary>
+    private SaveComponentResult(bool isFailure = false) => IsFailure = isFailure;
+
+    public static SaveComponentResult AsFailure() => new(true);
+
+    public static SaveComponentResult AsSuccess() => new(false);
 }

@@ -5,14 +5,29 @@
 using ExtensionsBridge.Messages.CommandResults;
 using MessageBus;
 using MessageBus.MessageHeaders;
+using System;
 using UniformResourceName;
 
 namespace ExtensionsBridge.Messages.Commands;
 
-public class RenameComponentCommand(IMessageChannel<RenameComponentResult> returnChannel)
-    : Command<ReturnAddressHeader<RenameComponentResult>>(new ReturnAddressHeader<RenameComponentResult>(returnChannel))
+/// <summary>
+/// Unlike the other commands, the payload is set through required init properties, so an object
+/// initialiser must supply all three.
+/// </summary>
+public class RenameComponentCommand : Command<ReturnAddressHeader<RenameComponentResult>>
 {
     public required Guid ComponentUId { get; init; }
+
     public required Nid ExtensionNid { get; init; }
+
     public required string NewName { get; init; }
+
+    /// <summary>
+    /// Only the return channel is passed here; the constructor cannot enforce the required members
+    /// on its own.
+    /// </summary>
+    public RenameComponentCommand(IMessageChannel<RenameComponentResult> returnChannel) : base(
+        new ReturnAddressHeader<RenameComponentResult>(returnChannel))
+    {
+    }
 }

@@ -2,12 +2,22 @@
  * Asks for extensions to be reset. The command carries no data beyond the return channel for its
  * ResetExtensionsResult.
  */
-using MessageBus;
-
-using MessageBus.MessageHeaders;
 using ExtensionsBridge.Messages.CommandResults;
+using MessageBus;
+using MessageBus.MessageHeaders;
 
 namespace ExtensionsBridge.Messages.Commands;
 
-public class ResetExtensionsCommand(IMessageChannel<ResetExtensionsResult> channel)
-    : Command<ReturnAddressHeader<ResetExtensionsResult>>(new ReturnAddressHeader<ResetExtensionsResult>(channel)) { }
+/// <summary>
+/// Carries no payload beyond its return address.
+/// </summary>
+public class ResetExtensionsCommand : Command<ReturnAddressHeader<ResetExtensionsResult>>
+{
+    /// <summary>
+    /// The result arrives on this channel as a ResetExtensionsResult.
+    /// </summary>
+    public ResetExtensionsCommand(IMessageChannel<ResetExtensionsResult> channel) : base(
+        new ReturnAddressHeader<ResetExtensionsResult>(channel))
+    {
+    }
+}
