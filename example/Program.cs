@@ -12,7 +12,7 @@ using MessageBus;
 using UniformResourceName;
 
 AppBuilder.Configure<Application>().UseHeadless(new AvaloniaHeadlessPlatformOptions()).SetupWithClassicDesktopLifetime(args);
-// No dispatcher loop runs here, as it does in the editor: awaits go on on the thread pool.
+// Unlike the editor, no dispatcher loop runs here, so awaits go on on the thread pool.
 SynchronizationContext.SetSynchronizationContext(null);
 
 var bridge = new CompositionRoot(
