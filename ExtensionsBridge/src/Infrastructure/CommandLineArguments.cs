@@ -8,7 +8,7 @@ internal class CommandLineArguments
     {
         // Leading slashes and dashes are stripped, so "/debug", "-debug" and "--Debug" all match;
         // null args give an empty array.
-        var array = (args?.Select(item => item.TrimStart('/', '-')).ToArray() ?? []);
-        IsDebug = array.Any(item => string.Equals(item, "debug", StringComparison.InvariantCultureIgnoreCase));
+        var trimmedArgs = args?.Select(item => item.TrimStart('/', '-')).ToArray() ?? [];
+        IsDebug = trimmedArgs.Any(item => string.Equals(item, "debug", StringComparison.InvariantCultureIgnoreCase));
     }
 }

@@ -17,7 +17,7 @@ internal class MessageAdapter : MessageEndPoint
         IResetExtensionsService resetExtensionsService,
         IInitializeExtensionService initializeLibraryManagerService,
         IRollbackComponentChangesService rollbackComponentChangesService,
-        IRenameComponentService renameComponentService) : base()
+        IRenameComponentService renameComponentService)
     {
         _errorHandler = errorHandler;
         RegisterCommandHandler<SaveComponentCommand>(saveComponentService.Handle);
